@@ -46,10 +46,10 @@ namespace ObraVan
                     foreach (JToken item in urunArray)
                     {
                         string kalemAdi = item["kalemAdi"]?.ToString() ?? "";
-                        decimal brFiyat = item["brFiyat"]?.ToObject<decimal>() ?? 0m;
+                        decimal brFiyat = item["brFiyat"]?.ToObject<decimal?>() ?? 0m;
                         // A missing or null quantity counts as 1, so the unit price still counts.
                         decimal carpan = item["carpan"]?.ToObject<decimal?>() ?? 1m;
-                        decimal satirIsk = item["iskTutar"]?.ToObject<decimal>() ?? 0m;
+                        decimal satirIsk = item["iskTutar"]?.ToObject<decimal?>() ?? 0m;
                         // For example, 12.50 × 3 − 2.00 = 35.50. The line discount is not capped,
                         // so a line total can go negative.
                         decimal satirToplam = (brFiyat * carpan) - satirIsk;
@@ -60,7 +60,7 @@ namespace ObraVan
                 }
 
                 // 3) (Opsiyonel) Genel iskonto detayı varsa toplamdan düş
-                decimal? genelIskTutar = root["data"]?["detay"]?["iskTutar"]?.ToObject<decimal>();
+                decimal? genelIskTutar = root["data"]?["detay"]?["iskTutar"]?.ToObject<decimal?>();
                 decimal genelIsk = genelIskTutar ?? 0m;
                 // Only a positive overall discount is subtracted. Zero or negative values are
                 // ignored.
@@ -87,7 +87,7 @@ namespace ObraVan
                     foreach (JToken odeme in odemeArray)
                     {
                         // 1) int döndür
-                        int? odemeTipi = odeme["odemeTipi"]?.ToObject<int>();
+                        int? odemeTipi = odeme["odemeTipi"]?.ToObject<int?>();
                         // A payment with no type is listed as type 0.
                         int odemeTipiVal = odemeTipi ?? 0;
 

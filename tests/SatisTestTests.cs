@@ -36,13 +36,16 @@ namespace ObraVan.Tests
         }
 
         [Fact]
-        public void MissingQuantityCountsAsOneAndMissingLineDiscountAsZero()
+        public void MissingOrNullValuesFallBackToDefaults()
         {
-            string sonuc = Hesapla(@"{""data"":{""urun"":[{""kalemAdi"":""A"",""brFiyat"":4},{""kalemAdi"":""B"",""brFiyat"":6,""carpan"":null}]}}");
+            string sonuc = Hesapla(@"{""data"":{""urun"":[{""kalemAdi"":""A"",""brFiyat"":4},{""kalemAdi"":""B"",""brFiyat"":6,""carpan"":null},
+                {""kalemAdi"":""C"",""brFiyat"":null,""iskTutar"":null}],""detay"":{""iskTutar"":null,""odeme"":[{""odemeTipi"":null,""tutar"":1}]}}}");
 
             Assert.Contains("Ürün: A | Birim: 4.00 | Miktar: 1 | Satır İsk: 0.00", sonuc);
             Assert.Contains("Ürün: B | Birim: 6.00 | Miktar: 1 | Satır İsk: 0.00", sonuc);
+            Assert.Contains("Ürün: C | Birim: 0.00 | Miktar: 1 | Satır İsk: 0.00", sonuc);
             Assert.Contains("Toplam (küsürat aşağı yuvarlandı): 10.00 TL", sonuc);
+            Assert.Contains("- Tip: 0 | Tutar: 1.00", sonuc);
         }
 
         [Theory]
