@@ -32,7 +32,7 @@ namespace ObraVan
             try
             {
 
-                // 2) JObject olarak parse et, "data.urun" altındaki dizi üzerinden döngü
+                // JObject olarak parse et, "data.urun" altındaki dizi üzerinden döngü
                 var root = JObject.Parse(jsonVeri);
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("Satış testi başlıyor...");
@@ -59,7 +59,7 @@ namespace ObraVan
                     }
                 }
 
-                // 3) (Opsiyonel) Genel iskonto detayı varsa toplamdan düş
+                // (Opsiyonel) Genel iskonto detayı varsa toplamdan düş
                 decimal? genelIskTutar = root["data"]?["detay"]?["iskTutar"]?.ToObject<decimal?>();
                 decimal genelIsk = genelIskTutar ?? 0m;
                 // Only a positive overall discount is subtracted. Zero or negative values are
@@ -70,14 +70,14 @@ namespace ObraVan
                     sb.AppendLine($"Genel İskonto: {genelIsk:0.00}");
                 }
 
-                // 4) TL'ye yuvarlayarak küsuratı aşağı kırp (kuruş hassasiyeti)
+                // TL'ye yuvarlayarak küsuratı aşağı kırp (kuruş hassasiyeti)
                 decimal toplamHassas = Math.Floor(toplamHesap * 100m) / 100m;
 
                 // The total is floored, not rounded. 12.349 becomes 12.34, and a negative -1.005
                 // becomes -1.01.
                 sb.AppendLine($"Hesaplanan Toplam (küsürat aşağı yuvarlandı): {toplamHassas:0.00} TL");
 
-                // 5) Ödemeleri sırayla listele
+                // Ödemeleri sırayla listele
                 var odemeArray = root["data"]?["detay"]?["odeme"] as JArray;
                 if (odemeArray != null)
                 {
@@ -86,7 +86,6 @@ namespace ObraVan
 
                     foreach (JToken odeme in odemeArray)
                     {
-                        // 1) int döndür
                         int? odemeTipi = odeme["odemeTipi"]?.ToObject<int?>();
                         // A payment with no type is listed as type 0.
                         int odemeTipiVal = odemeTipi ?? 0;
