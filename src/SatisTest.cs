@@ -19,8 +19,7 @@ namespace ObraVan
 
         private void btnHesapla_Click(object sender, EventArgs e)
         {
-            var jsonVeri = rcJson.Text;
-            satis(jsonVeri);
+            satis(rcJson.Text);
         }
 
         /// <summary>
@@ -60,8 +59,7 @@ namespace ObraVan
                 }
 
                 // (Opsiyonel) Genel iskonto detayı varsa toplamdan düş
-                decimal? genelIskTutar = root["data"]?["detay"]?["iskTutar"]?.ToObject<decimal?>();
-                decimal genelIsk = genelIskTutar ?? 0m;
+                decimal genelIsk = root["data"]?["detay"]?["iskTutar"]?.ToObject<decimal?>() ?? 0m;
                 // Only a positive overall discount is subtracted. Zero or negative values are
                 // ignored.
                 if (genelIsk > 0m)
@@ -86,17 +84,15 @@ namespace ObraVan
 
                     foreach (JToken odeme in odemeArray)
                     {
-                        int? odemeTipi = odeme["odemeTipi"]?.ToObject<int?>();
                         // A payment with no type is listed as type 0.
-                        int odemeTipiVal = odemeTipi ?? 0;
+                        int odemeTipi = odeme["odemeTipi"]?.ToObject<int?>() ?? 0;
 
                         // nullable ile oku, sonra null coalescing
-                        decimal? odemeTutari = odeme["tutar"]?.ToObject<decimal?>() ?? odeme["odemeTutari"]?.ToObject<decimal?>();
                         // "tutar" is read before "odemeTutari". If both are missing, the payment
                         // shows the floored total.
-                        decimal odemeTutariVal = odemeTutari ?? toplamHassas;
+                        decimal odemeTutari = odeme["tutar"]?.ToObject<decimal?>() ?? odeme["odemeTutari"]?.ToObject<decimal?>() ?? toplamHassas;
 
-                        sb.AppendLine($"- Tip: {odemeTipiVal} | Tutar: {odemeTutariVal:0.00}");
+                        sb.AppendLine($"- Tip: {odemeTipi} | Tutar: {odemeTutari:0.00}");
                     }
                 }
 
